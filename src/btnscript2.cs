@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class btnscript2 : MonoBehaviour
+{
+    
+    public GameObject particles;
+    public GameObject animator;
+}

@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class excavatorcontrollon : MonoBehaviour
+{
+    public GameObject econtroll;
+
+    public void Start()
+    {
+        econtroll.gameObject.SetActive(true);
+    }
+
+    
+}

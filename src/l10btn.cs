@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class l10btn : MonoBehaviour
+{
+    public GameObject animator;
+    public Animation TerrianAnimation;
+
+
+    public void pickup()
+    {
+
+        animator.transform.GetComponent<Animator>().enabled = false;
+        
+    }
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class l2terrainscript : MonoBehaviour
+{
+    public GameObject terrain;
+
+    public void Start()
+    {
+        terrain.gameObject.SetActive(false);
+    }
+}

@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class l7animation : MonoBehaviour {
+	public GameObject mobilecrane;
+	public GameObject cube;
+	public GameObject l7btn;
+	public GameObject bridge;
+	
+	void OnTriggerEnter(Collider other)
+	{
+		if(other.CompareTag("mobilecrane"))
+		{
+			cube.gameObject.SetActive (false);
+			l7btn.gameObject.SetActive (true);
+		}
+	}
+}

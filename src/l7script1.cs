@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class l7script1 : MonoBehaviour {
+	public GameObject mobilecrane;
+	public GameObject bridge;
+	public GameObject bridge1;
+	void OnTriggerEnter(Collider other)
+	{
+		if(other.CompareTag ("Hook"))
+		{
+			mobilecrane.transform.GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.FreezeRotation | RigidbodyConstraints.FreezePosition;
+			bridge.gameObject.SetActive (false);
+			bridge1.gameObject.SetActive (true);
+		}
+	}
+}

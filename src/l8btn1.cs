@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class l8btn1 : MonoBehaviour {
+
+	public GameObject animator;
+	public Animation TerrianAnimation;
+	public void pickup()
+	{
+		animator.transform.GetComponent<Animator>().enabled = true;
+	}
+}
