@@ -34,6 +34,9 @@ public class ExcavatorControl : MonoBehaviour
     {
         if (other.gameObject.tag == "PickAble" && handObj.gameObject.tag == "Hand")
         {
+            pickObject = other.gameObject;
+            PickObject();
+            StartCoroutine(EnableCollider());
         }
     }
 

@@ -20,7 +20,7 @@ public class MobileCran : MonoBehaviour
     public float maxrod, minrod;
     public float currentsize;
     Vector3 rodsize;
-    GameObject controls;
+    public GameObject controls;
 
 
     public Transform position;
