@@ -97,7 +97,7 @@ namespace UnityEngine
     {
         public GameObject gameObject { get; internal set; }
         public Transform transform { get { return gameObject.transform; } }
-        public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
+        public string tag { get { return gameObject.tag; } }
         public bool CompareTag(string tag) { return gameObject.tag == tag; }
         public T GetComponent<T>() where T : class { return gameObject.GetComponent<T>(); }
     }
@@ -267,13 +267,9 @@ namespace UnityEngine
     [Flags]
     public enum RigidbodyConstraints
     {
-        None = 0,
         FreezePositionX = 2,
         FreezePositionY = 4,
         FreezePositionZ = 8,
-        FreezeRotationX = 16,
-        FreezeRotationY = 32,
-        FreezeRotationZ = 64,
         FreezePosition = 14,
         FreezeRotation = 112,
         FreezeAll = 126
