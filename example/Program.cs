@@ -56,9 +56,10 @@ static class Program
                     Console.WriteLine("Dialog: " + DialogBox.dialogBoxText.text);
                 dialogShown = DialogBox.dialogBox.activeSelf;
             }
-            if (GameManager.Instance && GameManager.Instance.panelLevelComplete.activeSelf && !completeShown)
+            bool complete = GameManager.Instance && GameManager.Instance.panelLevelComplete.activeSelf;
+            if (complete && !completeShown)
                 Console.WriteLine("Level " + Preferences.Instance.Level + " complete");
-            completeShown = GameManager.Instance && GameManager.Instance.panelLevelComplete.activeSelf;
+            completeShown = complete;
         }
     }
 
