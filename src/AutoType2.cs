@@ -17,7 +17,8 @@ public class AutoType2 : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-		PrintMessage();
+		if (message == null)
+			PrintMessage();
 	}
 
 	public void PrintMessage ()

@@ -122,5 +122,14 @@ public class GamePlayTests : SceneTest
         DialogBox.enableDialogBox("Again");
         DialogBox.disableDialogBox();
         Assert.False(DialogBox.dialogBox.activeSelf);
+
+        // A box hidden at the start types its first message once, and stays until that is read.
+        DialogBox.dialogBox = Make("HiddenBox", null, false);
+        DialogBox.dialogBoxText = Make("HiddenText", DialogBox.dialogBox).AddComponent<Text>();
+        DialogBox.dialogBoxText.gameObject.AddComponent<AutoType2>().letterPause = 0.25f;
+        DialogBox.enableDialogBox("Dig");
+        Run(4);
+        Assert.True(DialogBox.dialogBox.activeSelf);
+        Assert.Equal("Dig", DialogBox.dialogBoxText.text);
     }
 }
