@@ -7,6 +7,11 @@ public class l2script : MonoBehaviour
 
     public static int countsand = 0;
 
+    void Start()
+    {
+        countsand = 0;
+    }
+
 void OnTriggerEnter(Collider other)
     {
         if (other.CompareTag("Hand"))

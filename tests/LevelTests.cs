@@ -101,15 +101,20 @@ public class LevelTests : SceneTest
     [Fact]
     public void Level2EndsWhenTheHandTouchesTheNinthSandPiece()
     {
-        l2script.countsand = 0;
+        l2script.countsand = 9; // as an earlier play of the level leaves it
         GameObject excavator = Make("Excavator");
         excavator.AddComponent<Rigidbody>();
         GameObject hand = Make("Hand", null, true, "Hand");
-        for (int i = 1; i <= 9; i++)
+        l2script[] pieces = new l2script[9];
+        for (int i = 0; i < 9; i++)
+        {
+            pieces[i] = Make("Sand").AddComponent<l2script>();
+            pieces[i].plowexcavator = excavator;
+        }
+        Host.Frame(0);
+        foreach (l2script sand in pieces)
         {
             Assert.False(Completed);
-            l2script sand = Make("Sand").AddComponent<l2script>();
-            sand.plowexcavator = excavator;
             Touch(sand.gameObject, hand);
             Assert.False(sand.gameObject.activeSelf);
         }
