@@ -27,6 +27,7 @@ public class ButtonScript : MonoBehaviour
     public void TrailerOpener()
     {
         animatorTrailer.transform.GetComponent<Animator>().enabled = true;
+        if (animatorTrailer.transform.GetComponent<Animator>().GetBool("Open")) return;
         animatorTrailer.transform.GetComponent<Animator>().SetBool("Open", true);
         countButtonPressed += 1;
         print(countButtonPressed);

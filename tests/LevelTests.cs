@@ -141,6 +141,12 @@ public class LevelTests : SceneTest
         for (int press = 1; press <= 3; press++)
         {
             buttons.TrailerOpener();
+            if (press == 1)
+            {
+                // Taps while the trailer is open are the same unload.
+                buttons.TrailerOpener();
+                buttons.TrailerOpener();
+            }
             Assert.True(trailer.GetBool("Open"));
             Run(1.5f);
             Assert.True(buttons.busparticles.activeSelf && truck.SandObject.activeSelf);
