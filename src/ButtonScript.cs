@@ -13,14 +13,14 @@ public class ButtonScript : MonoBehaviour
     int countButtonPressed;
     public void spray()
     {
-        particles.gameObject.SetActive(true);
+        particles.SetActive(true);
         animator.transform.GetComponent<Animator>().enabled = true;
     }
 
 
     public void notspray()
     {
-        particles.gameObject.SetActive(false);
+        particles.SetActive(false);
         animator.transform.GetComponent<Animator>().enabled = false;
     }
 

@@ -32,7 +32,7 @@ public class ExcavatorControl : MonoBehaviour
 
     void OnCollisionEnter(Collision other)
     {
-        if (other.gameObject.tag == "PickAble" && handObj.gameObject.tag == "Hand")
+        if (other.gameObject.tag == "PickAble" && handObj.tag == "Hand")
         {
             pickObject = other.gameObject;
             PickObject();

@@ -21,7 +21,7 @@ public class HandDetection : MonoBehaviour
                 transform.GetComponent<MeshRenderer>().material = roadTexture;
             }
             // One child left means this is the last piece still in the group.
-            if (transform.parent.transform.childCount == 1)
+            if (transform.parent.childCount == 1)
             {
                 StartCoroutine(gameCompleteDelay());
             }

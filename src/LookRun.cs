@@ -9,7 +9,7 @@ public class LookRun : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		
-		transform.gameObject.transform.LookAt(lookCubes.transform);
+		transform.LookAt(lookCubes.transform);
 		
 		transform.position = Vector3.MoveTowards (transform.position, lookCubes.transform.position, Speed*Time.deltaTime);
 		

@@ -6,7 +6,7 @@ public class excavatorcontrollon : MonoBehaviour
 
     public void Start()
     {
-        econtroll.gameObject.SetActive(true);
+        econtroll.SetActive(true);
     }
 
     

@@ -10,8 +10,8 @@ public class l10script : MonoBehaviour
     {
         if (other.CompareTag("mobilecrane"))
         {
-            cube.gameObject.SetActive(false);
-            l10btn.gameObject.SetActive(true);
+            cube.SetActive(false);
+            l10btn.SetActive(true);
             l10ship.transform.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeRotation | RigidbodyConstraints.FreezePositionX | RigidbodyConstraints.FreezePositionY | RigidbodyConstraints.FreezePositionZ;
         }
     }

@@ -8,8 +8,8 @@ public class l1script : MonoBehaviour
     // Start is called before the first frame update
     public void Start()
     {
-        boat.gameObject.SetActive(true);
-        terrain.gameObject.SetActive(false);
+        boat.SetActive(true);
+        terrain.SetActive(false);
         map.GetComponent<bl_MiniMap>().m_Target = boat;
     }
 

@@ -6,6 +6,6 @@ public class l2terrainscript : MonoBehaviour
 
     public void Start()
     {
-        terrain.gameObject.SetActive(false);
+        terrain.SetActive(false);
     }
 }

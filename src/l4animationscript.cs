@@ -9,7 +9,7 @@ public class l4animationscript : MonoBehaviour
         if (other.CompareTag("Loader"))
         {
 
-            button.gameObject.SetActive(true);
+            button.SetActive(true);
             loader.transform.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeRotation | RigidbodyConstraints.FreezePositionX | RigidbodyConstraints.FreezePositionY | RigidbodyConstraints.FreezePositionZ;
 
         }

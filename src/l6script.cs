@@ -10,8 +10,8 @@ public class l6script : MonoBehaviour {
 		if(other.CompareTag ("excavator"))
 		{
 			excavator.transform.GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.FreezeRotation | RigidbodyConstraints.FreezePosition;
-			crane.gameObject.SetActive (true);
-			cube.gameObject.SetActive (false);
+			crane.SetActive (true);
+			cube.SetActive (false);
 		}
 	}
 }

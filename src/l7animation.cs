@@ -10,8 +10,8 @@ public class l7animation : MonoBehaviour {
 	{
 		if(other.CompareTag("mobilecrane"))
 		{
-			cube.gameObject.SetActive (false);
-			l7btn.gameObject.SetActive (true);
+			cube.SetActive (false);
+			l7btn.SetActive (true);
 		}
 	}
 }

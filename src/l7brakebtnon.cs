@@ -5,6 +5,6 @@ public class l7brakebtnon : MonoBehaviour {
 	// Use this for initialization
 	public void Start () 
 	{
-		brake.gameObject.SetActive (true);
+		brake.SetActive (true);
 	}
 }

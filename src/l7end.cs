@@ -10,8 +10,8 @@ public class l7end : MonoBehaviour {
 	{
 		if(other.CompareTag ("Hook"))
 		{
-			bridge3.gameObject.SetActive (true);
-			bridge1.gameObject.SetActive (true);
+			bridge3.SetActive (true);
+			bridge1.SetActive (true);
 			bridge.transform.SetParent (bridge1.transform, true);
 			bridge.transform.DOLocalMove(new Vector3(-12615.85f,-241.990f,-13340.17f), 1);
 			bridge.transform.DOLocalRotate (new Vector3 (0f, 150.72f, 0f), 1);

@@ -9,8 +9,8 @@ public class l7script1 : MonoBehaviour {
 		if(other.CompareTag ("Hook"))
 		{
 			mobilecrane.transform.GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.FreezeRotation | RigidbodyConstraints.FreezePosition;
-			bridge.gameObject.SetActive (false);
-			bridge1.gameObject.SetActive (true);
+			bridge.SetActive (false);
+			bridge1.SetActive (true);
 		}
 	}
 }

@@ -8,12 +8,12 @@ public class l8script1 : MonoBehaviour {
 	// Use this for initialization
 	public void Start () 
 	{
-		pickup.gameObject.SetActive (true);
+		pickup.SetActive (true);
 	}
 	void OnTriggerEnter(Collider other)
 	{
 		if (other.CompareTag ("excavator")) {
-			btn.gameObject.SetActive (true);
+			btn.SetActive (true);
 		}   
 	}
 }

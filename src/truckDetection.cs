@@ -12,7 +12,7 @@ public class truckDetection : MonoBehaviour
             transform.GetChild(0).gameObject.SetActive(false);
             // Static, so the most recently loaded truck's sand is what others see.
             SandObj = SandObject;
-            print(other.transform.gameObject.name);
+            print(other.gameObject.name);
             // The controller sits two levels above the collider; control stops so unloading uses
             // the button.
             other.transform.parent.parent.GetComponent<RCC_CarControllerV3>().canControl = false;

@@ -7,7 +7,7 @@ public class vehiclechange : MonoBehaviour {
 	// Use this for initialization
 	public void Start () 
 	{
-		pickup.gameObject.SetActive (true);
+		pickup.SetActive (true);
 		rccamera.transform.GetComponent<RCC_Camera> ().SetPlayerCar(pickup);
 		pickup.GetComponent<RCC_CarControllerV3> ().canControl = true;
 	}
