@@ -72,7 +72,7 @@ public class PlayerInitializer : MonoBehaviour
             craneOne.SetActive(false);
             playerCrane.transform.localPosition = new Vector3(96.9f, 184.8f, -36.1f);
             playerCrane.transform.localRotation = Quaternion.Euler(new Vector3(0, 0, 0));
-            StartCoroutine(cutSceneCamShifiting());
+            StartCoroutine(cutSceneCamShifting());
         }
 
         if (Preferences.Instance.Level == 10)
@@ -109,7 +109,7 @@ public class PlayerInitializer : MonoBehaviour
             PortTerrian.SetActive(false);
         }
     }
-    IEnumerator cutSceneCamShifiting()
+    IEnumerator cutSceneCamShifting()
     {
         yield return new WaitForSeconds(13);
         camL8.SetActive(false);

@@ -16,7 +16,7 @@ public class l3TrcukDec : MonoBehaviour
             other.transform.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeAll;
             other.transform.position = transform.position;
             other.transform.rotation = transform.rotation;
-            StartCoroutine(gameCompleteDelete());
+            StartCoroutine(DialogWait());
 
         }
 
@@ -25,7 +25,7 @@ public class l3TrcukDec : MonoBehaviour
     /// <summary>
     /// The button appears at once; the message clears after five seconds.
     /// </summary>
-    IEnumerator gameCompleteDelete()
+    IEnumerator DialogWait()
     {
         DialogBox.enableDialogBox("Contratulations! You have delivered road roller");
         buttonOpen.SetActive(true);

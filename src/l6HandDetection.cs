@@ -33,7 +33,7 @@ public class l6HandDetection : MonoBehaviour
                 if (count == 4)
                 {
 
-                    StartCoroutine(DelayinLevelComplete());
+                    StartCoroutine(DelayLevelComplete());
                 }
 
 
@@ -41,7 +41,7 @@ public class l6HandDetection : MonoBehaviour
         }
     }
 
-    IEnumerator DelayinLevelComplete()
+    IEnumerator DelayLevelComplete()
     {
         yield return new WaitForSeconds(2f);
         GameManager.Instance.LevelComplete();
