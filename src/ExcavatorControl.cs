@@ -43,8 +43,7 @@ public class ExcavatorControl : MonoBehaviour
     void PickObject()
     {
         hand.GetComponent<BoxCollider>().enabled = false;
-        Rigidbody rb = pickObject.GetComponent<Rigidbody>();
-        Destroy(rb);
+        Destroy(pickObject.GetComponent<Rigidbody>());
         pickObject.transform.parent = handObj.transform;
         pickObject.transform.position = objPosition.transform.position;
     }
