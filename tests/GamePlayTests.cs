@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 4, 6 and 7: level set-up, the timer and the dialog box.
+// Level set-up, the timer and the dialog box.
 public class GamePlayTests : SceneTest
 {
     // Every scene reference set; the players start hidden, the world shown.

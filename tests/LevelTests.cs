@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 13 to 20: the scripts of each level, joined as the level's scene joins them.
+// The scripts of each level, joined as the level's scene joins them.
 public class LevelTests : SceneTest
 {
     static GameObject Vehicle(string name, string tag)

@@ -2,7 +2,7 @@ using ControlFreak2;
 using UnityEngine;
 using Xunit;
 
-// Jobs 9 to 12: the excavator arm, the two cranes and the moving props.
+// The excavator arm, the two cranes and the moving props.
 public class MachineTests : SceneTest
 {
     ExcavatorControl Excavator(float body, float boom, float arm, float bucket)

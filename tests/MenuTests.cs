@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 1, 2, 3, 5, 8 and 21: the scenes around the levels, the briefing and the level result.
+// The scenes around the levels, the briefing and the level result.
 public class MenuTests : SceneTest
 {
     LevelSelection Menu(int buttons)
